@@ -11,7 +11,7 @@ public class PauseManager : MonoBehaviour
     public bool escPressed;
     public bool doQuit;
 
-    public GameManager gameManager;
+    public StateManager gameManager;
 
     public GameObject myObjects;
     public Camera mainCamera;
@@ -28,7 +28,7 @@ public class PauseManager : MonoBehaviour
         isPaused = false;
         myTransform = this.transform;
         myObjects = myTransform.GetChild(0).gameObject;
-        gameManager = GameObject.Find("GameManager").GetComponent<GameManager>();
+        gameManager = GameObject.Find("GameManager").GetComponent<StateManager>();
         // mainCamera must be assigned in the Inspector before Awake runs, or this throws.
         mcAudioListener = mainCamera.gameObject.GetComponent<AudioListener>();
     }

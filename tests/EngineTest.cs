@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty engine, its own preferences file and the game's statics as a
+/// fresh start leaves them, and fails if a script threw.
+/// </summary>
+public abstract class EngineTest : IDisposable {
+    protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+
+    protected EngineTest() {
+        Environment.SetEnvironmentVariable("PLAYERPREFS", prefsFile);
+        Engine.Reset();
+        Engine.Output = TextWriter.Null;
+        GameData.readyToQuit = false;
+        GameData.thePlayerName = null;
+        GameData.languageSetTo = 0;
+        GameData.difficultySetTo = 0;
+        MainMenuManager.thisSelectedMenu = 9;
+    }
+
+    protected static void Hold(KeyCode key, float seconds) {
+        Engine.KeysDown.Add(key);
+        Engine.Run(seconds);
+        Engine.KeysDown.Remove(key);
+        Engine.Step();
+    }
+
+    public void Dispose() {
+        string[] thrown = Engine.Exceptions.ToArray();
+        Engine.Reset();
+        File.Delete(prefsFile);
+        Assert.Empty(thrown);
+    }
+}
