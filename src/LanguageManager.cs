@@ -42,6 +42,7 @@ public class LanguageManager : MonoBehaviour {
 	void ShowLoading()
 	{
 		myLoading.SetActive(true);
+		GameData.readyToShowMenu = true;
 	}
 
 

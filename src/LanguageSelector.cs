@@ -69,12 +69,14 @@ public class LanguageSelector : MonoBehaviour
     {
         // 1 means English and 2 means Chinese, matching the switch in HowToPlayManager.
         GameData.languageSetTo = 1;
+        PlayerPrefs.SetInt("Language", 1);
         GameData.readyToShowMenu = true;
     }
 
     void PickChinese()
     {
         GameData.languageSetTo = 2;
+        PlayerPrefs.SetInt("Language", 2);
         GameData.readyToShowMenu = true;
     }
 }

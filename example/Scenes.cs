@@ -1,0 +1,200 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The scenes that Unity's editor would hold, one builder each: the objects, names, tags,
+/// components and inspector values that the game's scripts look up. Art is a blank placeholder
+/// and sounds are silent clips with a length. Prefabs wait under an inactive "Prefabs" object.
+/// </summary>
+public static class Scenes {
+
+    public static void Register() {
+        Engine.RegisterScene("SCN0-Intro", Intro);
+        Engine.RegisterScene("SCN1-LanguageChooser", LanguageChooser);
+        Engine.RegisterScene("SCN2-Menu", Menu);
+    }
+
+    // ------------------------------------------------------------------ helpers
+
+    static GameObject Make(string name, Transform parent = null, float x = 0, float y = 0, float z = 0) {
+        var go = new GameObject(name);
+        if (parent != null) {
+            go.transform.SetParent(parent, false);
+        }
+        go.transform.localPosition = new Vector3(x, y, z);
+        return go;
+    }
+
+    static GameObject Make(string name, GameObject parent, float x = 0, float y = 0, float z = 0) =>
+        Make(name, parent.transform, x, y, z);
+
+    static GameObject Inactive(GameObject go) {
+        go.SetActive(false);
+        return go;
+    }
+
+    static Text Label(string name, GameObject parent, string text = "") {
+        Text label = Make(name, parent).AddComponent<Text>();
+        label.text = text;
+        return label;
+    }
+
+    static GameObject ButtonObject(string name, GameObject parent, string label = "") {
+        GameObject go = Make(name, parent);
+        go.AddComponent<Button>();
+        Label("Text", go, label);
+        return go;
+    }
+
+    static AudioClip Clip(string name, float seconds) => AudioClip.Create(name, (int)(seconds * 44100), 1, 44100, false);
+
+    static AudioSource Sound(GameObject go, float seconds = 0.5f) {
+        AudioSource source = go.AddComponent<AudioSource>();
+        source.clip = Clip(go.name, seconds);
+        return source;
+    }
+
+    static void Box(GameObject go, float width, float height) => go.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+
+    /// <summary>Nine fruit prefabs; falling ones have a body and a collider.</summary>
+    static List<GameObject> Fruits(GameObject prefabs, string prefix, bool falling, string tag = "Untagged") {
+        var fruits = new List<GameObject>();
+        for (int i = 0; i < 9; i++) {
+            GameObject fruit = Make(prefix + i, prefabs);
+            fruit.tag = tag;
+            fruit.AddComponent<SpriteRenderer>();
+            if (falling) {
+                fruit.AddComponent<Rigidbody2D>();
+                Box(fruit, 0.4f, 0.4f);
+            }
+            fruits.Add(fruit);
+        }
+        return fruits;
+    }
+
+    static void Children(GameObject parent, params string[] names) {
+        foreach (string name in names) {
+            Make(name, parent);
+        }
+    }
+
+    // ------------------------------------------------------------------ SCN0-Intro
+
+    static void Intro() {
+        GameObject manager = Make("GameManager");
+        manager.AddComponent<StateManager>();
+        manager.AddComponent<GameData>();
+
+        Make("Sky").AddComponent<SkyMovementIntro>();
+        Make("root");
+
+        GameObject spawners = Make("ObjectSpawners");
+        GameObject left = Make("LeftSpawns", spawners), right = Make("RightSpawns", spawners);
+        Make("Left0", left, -12.3f, -2f);
+        Make("Left1", left, -12.3f, 0f);
+        Make("Right0", right, 12.3f, -2f);
+        Make("Right1", right, 12.3f, 0f);
+
+        GameObject prefabs = Inactive(Make("Prefabs"));
+
+        GameObject cart = Make("Cart", prefabs);
+        Children(cart, "Box", "Wheel");
+        CartIntroMovement cartMovement = cart.AddComponent<CartIntroMovement>();
+        cartMovement.thisLeftSpawnVectors = new List<Vector3>();
+        cartMovement.thisRightSpawnVectors = new List<Vector3>();
+
+        GameObject[] letters = { Make("LetterEre", prefabs), Make("LetterEfe", prefabs) };
+        foreach (GameObject letter in letters) {
+            letter.AddComponent<SpriteRenderer>();
+            LetterMovement movement = letter.AddComponent<LetterMovement>();
+            movement.thisLeftSpawnVectors = new List<Vector3>();
+            movement.thisRightSpawnVectors = new List<Vector3>();
+            letter.AddComponent<LetterDance>();
+        }
+
+        GameObject player = Make("IntroPlayer", prefabs);
+        player.tag = "IntroPlayer";
+        GameObject playerCart = Make("PlayerCart", player);
+        Children(playerCart, "Box", "Wheel", "PlusOne");
+        Children(player, "BodyCheap", "BodyExpensive", "RightArm", "LeftArm");
+        Inactive(Make("CardboardFront", player));
+        player.AddComponent<Animator>();
+        Sound(player, 2f);
+        PlayerIntroMovement playerMovement = player.AddComponent<PlayerIntroMovement>();
+        playerMovement.thisLeftSpawnVectors = new List<Vector3>();
+        playerMovement.thisRightSpawnVectors = new List<Vector3>();
+
+        GameObject thrower = Inactive(Make("FruitThrower", (Transform)null, 0, 6));
+        Box(thrower, 16, 1);
+        Sound(thrower, 3f);
+        thrower.AddComponent<IntroFruitSpawner>().myFruits = Fruits(prefabs, "IntroFruit", true);
+
+        GameObject gameName = Inactive(Make("GameName", (Transform)null, 0, 8, 3));
+        GameObject message = Inactive(Make("Message", gameName));
+        Label("MessageText", message);
+        ButtonObject("Continue", message, "Continue");
+        gameName.AddComponent<NameMovement>();
+
+        IntroManager intro = Make("IntroManager").AddComponent<IntroManager>();
+        intro.thisSpawnPoints = spawners;
+        intro.thisLeftSpawnVectors = new List<Vector3>();
+        intro.thisRightSpawnVectors = new List<Vector3>();
+        intro.thisCart = cart;
+        intro.thisEre = letters[0];
+        intro.thisEfe = letters[1];
+        intro.thisPlayer = player;
+        intro.thisGameName = gameName;
+        intro.thisFruitSpawner = thrower;
+    }
+
+    // ------------------------------------------------------------------ SCN1-LanguageChooser
+
+    static void LanguageChooser() {
+        GameObject root = Make("root");
+        Make("Background", root);
+        GameObject chooser = Inactive(Make("LanguageChooser", root));
+        ButtonObject("ButtonEnglish", chooser);
+        ButtonObject("ButtonChinese", chooser);
+        Label("NoticeEnglish", chooser);
+        Label("NoticeChinese", chooser);
+        chooser.AddComponent<LanguageSelector>();
+        Inactive(Make("Loading", root));
+
+        Make("LanguageManager").AddComponent<LanguageManager>();
+
+        GameObject prefabs = Inactive(Make("Prefabs"));
+        GameObject thrower = Make("FruitThrower", (Transform)null, 0, 6);
+        Box(thrower, 16, 1);
+        thrower.AddComponent<IntroFruitSpawnerLanguage>().myFruits = Fruits(prefabs, "Fruit", true);
+        GameObject killer = Make("FruitKiller", thrower, 0, -14);
+        Box(killer, 40, 1);
+        killer.AddComponent<FruitKillerLanguage>();
+    }
+
+    // ------------------------------------------------------------------ SCN2-Menu
+
+    static void Menu() {
+        Make("Sky").AddComponent<SkyMovementInMenus>();
+
+        GameObject prefabs = Inactive(Make("Prefabs"));
+        var clouds = new List<GameObject>();
+        for (int i = 0; i < 9; i++) {
+            GameObject cloud = Make("Cloud" + i, prefabs);
+            cloud.AddComponent<SpriteRenderer>();
+            cloud.AddComponent<CloudMovement>();
+            clouds.Add(cloud);
+        }
+        Make("MenuCloudThrower", (Transform)null, -12, 3).AddComponent<MenuCloudThrower>().thisClouds = clouds;
+
+        // Child 0 is the title; the buttons' names end in their menu index.
+        GameObject menu = Make("MainMenuManager");
+        Label("MenuTitle", menu);
+        for (int i = 0; i < 6; i++) {
+            GameObject button = ButtonObject("MenuButton" + i, menu);
+            button.AddComponent<MainMenuButtonManager>();
+            button.AddComponent<MainMenuButtonDance>();
+        }
+        menu.AddComponent<MainMenuManager>();
+    }
+}
