@@ -13,6 +13,11 @@ public static class Scenes {
         Engine.RegisterScene("SCN0-Intro", Intro);
         Engine.RegisterScene("SCN1-LanguageChooser", LanguageChooser);
         Engine.RegisterScene("SCN2-Menu", Menu);
+        Engine.RegisterScene("SCN4-Howto", HowTo);
+        Engine.RegisterScene("SCN5-Settings", Settings);
+        Engine.RegisterScene("SCN6-Credits", Credits);
+        Engine.RegisterScene("SCN7-Scores", Scores);
+        Engine.RegisterScene("SCN8-Quit", Quit);
     }
 
     // ------------------------------------------------------------------ helpers
@@ -196,5 +201,87 @@ public static class Scenes {
             button.AddComponent<MainMenuButtonDance>();
         }
         menu.AddComponent<MainMenuManager>();
+    }
+
+    // ------------------------------------------------------------------ SCN4-Howto
+
+    static void HowTo() {
+        GameObject howTo = Make("HowToPlayManager");
+        Label("HowToTitle", howTo);
+        ButtonObject("BackButton", howTo);
+        Label("InstructionsText", Make("Instructions", howTo));
+        GameObject signs = Make("Signs", howTo);
+        for (int i = 0; i < 4; i++) {
+            Label("Text", Make("Sign" + i, signs));
+        }
+        howTo.AddComponent<HowToPlayManager>();
+    }
+
+    // ------------------------------------------------------------------ SCN5-Settings
+
+    static void Settings() {
+        GameObject settings = Make("SettingsManager");
+        Label("SettingsTitle", settings);
+        ButtonObject("BackButton", settings);
+        ToggleGroupObject("DifficultyGroup", settings, "DifficultyLabel", "ToggleEasy2", "ToggleEasy1", "ToggleEasy0");
+        ToggleGroupObject("LanguageGroup", settings, "LanguageLabel", "ToggleEnglish", "ToggleChinese");
+        Label("WindowSizeLabel", settings);
+        settings.AddComponent<SettingsManager>();
+    }
+
+    // A group's child 1 is its label and its toggles follow; a toggle's child 1 is its label.
+    static void ToggleGroupObject(string name, GameObject parent, string label, params string[] toggles) {
+        GameObject holder = Make(name, parent);
+        ToggleGroup group = holder.AddComponent<ToggleGroup>();
+        Make("Background", holder);
+        Label(label, holder);
+        foreach (string toggleName in toggles) {
+            GameObject toggle = Make(toggleName, holder);
+            toggle.AddComponent<Toggle>().group = group;
+            Make("Checkmark", toggle);
+            Label("Label", toggle);
+        }
+    }
+
+    // ------------------------------------------------------------------ SCN6-Credits
+
+    static void Credits() {
+        GameObject credits = Make("CreditsManager");
+        Label("CreditsTitle", credits);
+        ButtonObject("BackButton", credits);
+        Label("CreditsText", Make("CreditsBody", credits));
+        credits.AddComponent<CreditsManager>();
+    }
+
+    // ------------------------------------------------------------------ SCN7-Scores
+
+    static void Scores() {
+        GameObject scores = Make("ScoresManager");
+        Label("ScoresTitle", scores);
+        ButtonObject("BackButton", scores);
+        GameObject list = Make("HighScoresList", scores);
+        Label("HighScoresHeading", scores);
+        scores.AddComponent<ScoresManager>();
+
+        // Each row: Entry, holding the dancing name with its text, and a glass holder of six glasses.
+        GameObject names = Make("NameList", list, 0, 2);
+        for (int row = 0; row < 5; row++) {
+            GameObject entry = Make("Entry", Make("Row" + row, names, 0, -row));
+            GameObject name = Make("Name", entry);
+            Label("NameText", name);
+            name.AddComponent<ScoreNameDance>();
+            GameObject glass = Make("Glass", entry, 3);
+            for (int i = 0; i < 6; i++) {
+                Inactive(Make("Glass" + i, glass)).AddComponent<SpriteRenderer>();
+            }
+            glass.AddComponent<ScoresFruitGlass>().myGlasses = new List<GameObject>();
+        }
+        list.AddComponent<HighScoresList>();
+    }
+
+    // ------------------------------------------------------------------ SCN8-Quit
+
+    static void Quit() {
+        Make("QuitDelayed").AddComponent<QuitDelayed>();
     }
 }

@@ -129,6 +129,8 @@ public class SettingsManager : MonoBehaviour {
     private void GoBackToMainMenu() {
         SetLanguage();
         SetDifficulty();
+        PlayerPrefs.SetInt("Language", languageSet);
+        PlayerPrefs.SetInt("Difficulty", difficultySet);
         returnToMainMenuS = true;
     }
 
