@@ -13,6 +13,7 @@ public static class Scenes {
         Engine.RegisterScene("SCN0-Intro", Intro);
         Engine.RegisterScene("SCN1-LanguageChooser", LanguageChooser);
         Engine.RegisterScene("SCN2-Menu", Menu);
+        Engine.RegisterScene("SCN3-Play", Play);
         Engine.RegisterScene("SCN4-Howto", HowTo);
         Engine.RegisterScene("SCN5-Settings", Settings);
         Engine.RegisterScene("SCN6-Credits", Credits);
@@ -201,6 +202,204 @@ public static class Scenes {
             button.AddComponent<MainMenuButtonDance>();
         }
         menu.AddComponent<MainMenuManager>();
+    }
+
+    // ------------------------------------------------------------------ SCN3-Play
+
+    // The fruit thrower stands over the player's start and is narrower than the cart, so a player
+    // who stands still catches what falls; the head is off to the side, behind the cart.
+    static void Play() {
+        GameObject prefabs = Inactive(Make("Prefabs"));
+        GameObject camera = Make("Main Camera", (Transform)null, 0, 0, -10);
+        camera.AddComponent<Camera>();
+        camera.AddComponent<AudioListener>();
+
+        GameObject sky = Make("SkyLocator");
+        Children(sky, "SkyDay", "SkyNight");
+        sky.AddComponent<PlaySkyManager>();
+        GameObject astro = Make("AstroLocator");
+        GameObject sun = Make("Sun", astro, -6, 4), moon = Make("Moon", astro, 6, 4);
+        Children(sun, "SunBody", "SunRays");
+        Children(moon, "MoonFace");
+        astro.AddComponent<PlayAstroManager>();
+
+        Background();
+        GameObject sea = Make("Sea", (Transform)null, 0, -4);
+        Make("Boat", sea, 0, 0.5f);
+        Make("Waves1", sea, -6.2f);
+        Make("Waves2", sea, 4.7f);
+        sea.AddComponent<SeaMovement>();
+
+        GameObject chof = Make("Chof", prefabs);
+        chof.AddComponent<SpriteRenderer>();
+        GameObject floor = Make("Floor", (Transform)null, 0, -5.5f);
+        Box(floor, 40, 1);
+        Sound(floor, 0.3f);
+        floor.AddComponent<PlayFloorKillFruits>().myFruitChof = chof;
+
+        List<GameObject> panelFruits = Fruits(prefabs, "PanelFruit", false);
+        GameObject thrower = Make("FruitThrower", prefabs);
+        thrower.tag = "PlayFruitThrower";
+        Box(thrower, 1.5f, 1);
+        thrower.AddComponent<PlayFruitSpawner>().myFruits = Fruits(prefabs, "Fruit", true, "Fruit");
+
+        GameObject levelManager = Make("LevelManager");
+        Make("LevelNumberHolder", levelManager);
+        Make("LevelInfoHolder", levelManager);
+        Make("FruitThrowerLocator", levelManager, 0, 5);
+        GameObject dialog = Inactive(Make("ContinueDialog", levelManager, 0, 1));
+        dialog.AddComponent<AudioSource>();
+        Label("ContinueText", dialog);
+        Make("PLayerLocator", (Transform)null, 0, -3);
+
+        PlayLevelManager manager = levelManager.AddComponent<PlayLevelManager>();
+        manager.myPlayer = Player(prefabs, chof);
+        manager.myFruitThrower = thrower;
+        manager.myPanelLevelNumber = LevelNumberPanel(prefabs, panelFruits);
+        manager.myPanelLevelInfo = LevelInfoPanel(prefabs, panelFruits);
+        manager.endGame = EndGameScreen();
+        Pause(camera);
+    }
+
+    static void Background() {
+        GameObject background = Make("Background");
+        Make("LightHouse", background, 8, 0).AddComponent<LightHouseRotation>();
+        GameObject place = Make("LandscapePlace", background, 0, -0.4f);
+        place.AddComponent<SpriteRenderer>();
+        Make("Etna", place, -5, -1);
+        Make("Ancient", place);
+        GameObject pyramids = Make("Pyramids", place);
+        Children(place, "DesertHouse", "IcelandCabin");
+
+        GameObject crab = Inactive(Make("Crab", pyramids, 0, -2));
+        crab.AddComponent<NPCCrabMovement>();
+        GameObject sheep = Inactive(Make("Sheep", pyramids, 5, -1));
+        Make("SheepSprite", sheep).AddComponent<SpriteRenderer>();
+        sheep.AddComponent<AudioSource>();
+        sheep.AddComponent<NPCSheepMovement>().myAudioClip = Clip("Bleat", 0.5f);
+        GameObject rabbit = Inactive(Make("Rabbit", pyramids, -4, -1));
+        Make("RabbitSprite", rabbit).AddComponent<SpriteRenderer>();
+        rabbit.AddComponent<NPCRabbitMovement>();
+
+        var landscapes = new List<Sprite>();
+        for (int i = 1; i <= 9; i++) {
+            landscapes.Add(new Sprite { name = "Landscape" + i });
+        }
+        background.AddComponent<PlayBackgroundManager>().thisLandscapes = landscapes;
+        background.AddComponent<PlayLandscapeMovement>();
+    }
+
+    // Children as the scripts read them: 3 cart, 5 smokes, 6 the catcher, 7 the effects.
+    static GameObject Player(GameObject prefabs, GameObject chof) {
+        GameObject player = Make("Player", prefabs);
+        player.tag = "Player";
+        player.transform.localScale = new Vector3(0.4f, 0.4f, 1);
+        player.AddComponent<Animator>();
+        Children(player, "Body", "Arms", "Legs");
+
+        GameObject cart = Make("Cart", player, 0, -0.5f);
+        Make("Box", cart);
+        GameObject wheel = Make("Wheel", cart);
+        Sound(wheel);
+        wheel.AddComponent<WheelMovement>();
+        cart.AddComponent<PlayCartMovement>();
+
+        GameObject head = Make("Head", player, -5, 2);
+        head.AddComponent<CircleCollider2D>().size = new Vector2(4, 2);
+        Sound(head, 0.3f);
+        head.AddComponent<HeadHitsFruit>().myFruitChof = chof;
+
+        GameObject smokes = Inactive(Make("Smokes", player));
+        Children(smokes, "WheelSmoke", "FeetSmoke");
+        smokes.AddComponent<PlayersSmokes>();
+
+        GameObject catcher = Make("GrabFruits", player);
+        catcher.AddComponent<PolygonCollider2D>().size = new Vector2(5, 1);
+        Sound(catcher, 0.3f);
+        catcher.AddComponent<GrabFruits>();
+
+        GameObject effects = Make("Effects", player);
+        foreach (string name in new[] { "Stars", "Fly", "Butterfly" }) {
+            GameObject effect = Make(name, effects);
+            effect.AddComponent<ParticleSystem>();
+            Sound(effect, 0.3f);
+        }
+
+        player.AddComponent<PlayerInGame>();
+        player.AddComponent<PlayRunAnimManager>();
+        return player;
+    }
+
+    static GameObject LevelNumberPanel(GameObject prefabs, List<GameObject> fruits) {
+        GameObject panel = Make("PanelLevelNumber", prefabs, 0, 10);
+        panel.tag = "PanelLevelNumber";
+        GameObject content = Make("Content", panel);
+        Label("LevelText", content);
+        GameObject grab = Make("Grab", content);
+        grab.AddComponent<Text>();
+        Make("FruitSlot", grab, 1.5f);
+        GameObject digits = Make("Digits", panel);
+        for (int i = 1; i <= 9; i++) {
+            Inactive(Make("Digit" + i, digits)).AddComponent<SpriteRenderer>();
+        }
+        panel.AddComponent<AudioSource>();
+        PlayLevelPanel levelPanel = panel.AddComponent<PlayLevelPanel>();
+        levelPanel.theFruits = fruits;
+        levelPanel.myLevelNumbers = new List<Sprite>();
+        levelPanel.mySoundIn = Clip("PanelIn", 0.5f);
+        levelPanel.mySoundOut = Clip("PanelOut", 0.5f);
+        return panel;
+    }
+
+    // The score sum: level fruits + grabbed fruits = total, with a row of slots each.
+    static GameObject LevelInfoPanel(GameObject prefabs, List<GameObject> fruits) {
+        GameObject panel = Make("PanelLevelInfo", prefabs, -11, 0);
+        panel.tag = "PanelLevelInfo";
+        Label("LevelTitle", panel);
+        Make("Signs", panel);
+        GameObject slots = Make("Slots", panel);
+        string[] rows = { "LevelFruits", "GrabbedFruits", "TotalFruits" };
+        for (int row = 0; row < 3; row++) {
+            GameObject slotRow = Make(rows[row], slots, 0, 2 - 2 * row);
+            for (int i = 0; i < (row == 2 ? 18 : 9); i++) {
+                Make("Slot" + i, slotRow, 0.3f * i);
+            }
+        }
+        GameObject numbers = Make("Numbers", panel);
+        Label("LevelNumber", numbers);
+        Label("GrabbedNumber", numbers);
+        Label("TotalNumber", numbers);
+        panel.AddComponent<PlayLGamePanel>();
+        panel.AddComponent<PlayScoreManager>().panelFruits = fruits;
+        return panel;
+    }
+
+    static GameObject EndGameScreen() {
+        GameObject end = Inactive(Make("EndGameScreen"));
+        GameObject gameOver = Make("GameOverPanel", end);
+        for (int i = 0; i < 8; i++) {
+            Make("GameOverLetter" + i, gameOver);
+        }
+        Label("GameOverText", Make("GameOverChinese", gameOver));
+        Make("Decoration", end);
+        GameObject nameField = Make("PlayerNameInput", end);
+        Label("Prompt", nameField);
+        InputField input = nameField.AddComponent<InputField>();
+        ButtonObject("Continue", Inactive(Make("ContinueHolder", end)));
+        end.AddComponent<AudioSource>();
+        EndGameManager manager = end.AddComponent<EndGameManager>();
+        manager.playerInput = input;
+        manager.myAudioClip = Clip("GameOver", 2f);
+        return end;
+    }
+
+    static void Pause(GameObject camera) {
+        GameObject pause = Make("PauseManager");
+        GameObject panel = Inactive(Make("PausePanel", pause));
+        PauseManager manager = pause.AddComponent<PauseManager>();
+        manager.mainCamera = camera.GetComponent<Camera>();
+        manager.pauseContinue = ButtonObject("PauseContinue", panel, "Continue").GetComponent<Button>();
+        manager.pauseQuit = ButtonObject("PauseQuit", panel, "Quit").GetComponent<Button>();
     }
 
     // ------------------------------------------------------------------ SCN4-Howto

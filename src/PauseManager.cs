@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Escape pauses the game by setting timeScale to 0. The pause panel's buttons resume the game or
-/// set doQuit.
+/// set doQuit and quit through the running state.
 /// </summary>
 public class PauseManager : MonoBehaviour
 {
@@ -68,6 +68,7 @@ public class PauseManager : MonoBehaviour
     void QuitGameFromPause()
     {
         doQuit = true;
+        StateManager.menuState.PauseQuit();
     }
 
     void PauseGame()

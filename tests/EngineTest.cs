@@ -16,6 +16,7 @@ public abstract class EngineTest : IDisposable {
         Environment.SetEnvironmentVariable("PLAYERPREFS", prefsFile);
         Engine.Reset();
         Engine.Output = TextWriter.Null;
+        UnityEngine.Random.InitState(7);
         GameData.readyToQuit = false;
         GameData.thePlayerName = null;
         GameData.languageSetTo = 0;

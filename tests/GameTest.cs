@@ -29,6 +29,19 @@ public abstract class GameTest : EngineTest {
 
     protected static string Scene => SceneManager.GetActiveScene().name;
 
+    /// <summary>Runs frames until the condition holds; false if it did not within the time.</summary>
+    protected static bool WaitUntil(System.Func<bool> condition, float seconds) {
+        for (int frame = 0; frame < seconds * 60; frame++) {
+            if (condition()) {
+                return true;
+            }
+            Engine.Step();
+        }
+        return condition();
+    }
+
+    protected static bool Active(string name) => GameObject.Find(name) != null;
+
     protected static string TextOf(string name) => GameObject.Find(name).GetComponentInChildren<Text>().text;
 
     protected static string[] Lines(string file) =>

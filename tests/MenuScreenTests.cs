@@ -16,6 +16,9 @@ public class MenuScreenTests : GameTest {
             Assert.Equal("SCN2-Menu", Scene);
         }
 
+        Do("click MenuButton0", "wait 1");
+        Assert.Equal("SCN3-Play", Scene);
+
 
         Engine.Reset();
         StartToMenu();

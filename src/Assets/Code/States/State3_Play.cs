@@ -33,7 +33,9 @@ namespace Assets.Code.States {
             }
         }
 
-        public void PauseQuit() { }
+        public void PauseQuit() {
+            stManager.SwitchState(new State8_Quit(stManager));
+        }
         public void ContinueGame() { }
     }
 }
