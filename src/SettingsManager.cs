@@ -7,7 +7,7 @@ using System.Text.RegularExpressions;
 
 /// <summary>
 /// Builds the settings screen labels from a per-language text file and writes the chosen language
-/// and difficulty into GameData when the player goes back.
+/// and difficulty into GameData and PlayerPrefs when the player goes back.
 /// </summary>
 public class SettingsManager : MonoBehaviour {
 
