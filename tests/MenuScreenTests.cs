@@ -84,6 +84,7 @@ public class MenuScreenTests : GameTest {
     public void ScoresShowDefaultsAndMergeAFinishedGamesScoreInOrder() {
         StartToMenu();
         Do("click MenuButton4", "wait 1");
+        Assert.Equal(Lines("EN/4-scores"), new[] { TextOf("ScoresTitle"), TextOf("BackButton"), TextOf("HighScoresHeading") });
         Assert.Equal(new[] { "Mickey", "Minnie", "Donald", "Pluto", "Snoopy" }, Names());
         Assert.Equal(new[] { 1, 5, 5, 3, 3 }, Glasses());
         Assert.Equal(25, GameData.minScore);

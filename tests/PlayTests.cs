@@ -6,9 +6,9 @@ using Xunit;
 
 public class PlayTests : GameTest {
 
-    void StartPlay(int startLevel = 1) {
-        StartToMenu();
-        Do("click MenuButton0");
+    void StartPlay(int startLevel = 1, string language = "ButtonEnglish") {
+        StartToLanguage();
+        Do("click " + language, "wait 1", "click MenuButton0");
         GameObject.Find("LevelManager").GetComponent<PlayLevelManager>().startLevel = startLevel;
         Engine.Step();
     }
@@ -79,12 +79,15 @@ public class PlayTests : GameTest {
         Assert.Contains("Zoe", Enumerable.Range(0, 5).Select(row => TextOf("Row" + row)));
 
         Engine.Reset();
-        StartPlay(9);
+        File.Delete(prefsFile);
+        StartPlay(9, "ButtonChinese");
         GameData.wrongFruitsGrabbed = 1000;
         Assert.True(WaitUntil(() => Active("EndGameScreen"), 150f), "end screen");
         Do("wait 1");
         Assert.False(Active("PlayerNameInput"));
-        Assert.Equal("Continue", TextOf("Continue"));
+        string[] zh = Lines("ZH/2-play");
+        Assert.Equal(zh[4], TextOf("GameOverText"));
+        Assert.Equal(zh[6], TextOf("Continue"));
         Do("click Continue", "wait 1");
         Assert.Equal("SCN7-Scores", Scene);
     }
