@@ -27,9 +27,9 @@ public class LooseBehaviourTests : EngineTest {
         Assert.Equal(new Vector3(3, 0, 0), cube.transform.position);
         Assert.Equal(new Vector3(0, 5, 0), sphere.transform.position);
 
-        float turned = plane.transform.eulerAngles.z;
+        float turned = plane.transform.rotation.eulerAngles.z;
         Engine.Run(1f);
-        Assert.Equal(4f, plane.transform.eulerAngles.z - turned, 1);
+        Assert.Equal(4f, plane.transform.rotation.eulerAngles.z - turned, 1);
     }
 
     [Fact]

@@ -8,7 +8,6 @@ namespace UnityEngine {
     public class Collider2D : Behaviour {
         // Every collider is a box of this size, centred on its object and scaled with it.
         public Vector2 size = new Vector2(1, 1);
-        public bool isTrigger = true;
 
         public Bounds bounds {
             get {

@@ -30,7 +30,6 @@ namespace UnityEngine {
         public override int GetHashCode() => instanceId;
         public override string ToString() => name;
 
-        public static T Instantiate<T>(T original) where T : Object => Engine.Clone(original, null, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
             Engine.Clone(original, null, position, rotation);
         public static T Instantiate<T>(T original, Transform parent) where T : Object =>
@@ -64,8 +63,6 @@ namespace UnityEngine {
         [NonSerialized] internal bool activeSelfValue = true;
         [NonSerialized] internal bool keptOnLoad;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name) {
             this.name = name;
@@ -193,7 +190,6 @@ namespace UnityEngine {
             set => localRotation = parentValue == null ? value : Quaternion.Inverse(parentValue.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 forward => rotation * Vector3.forward;
 
@@ -249,8 +245,6 @@ namespace UnityEngine {
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
         public void StopCoroutine(IEnumerator routine) => coroutines.RemoveAll(c => c.routine == routine && c.Stop());
-
-        public void StopCoroutine(Coroutine routine) => coroutines.RemoveAll(c => c == routine && c.Stop());
 
         public void StopAllCoroutines() => coroutines.RemoveAll(c => c.Stop());
     }

@@ -9,13 +9,11 @@ namespace UnityEngine {
 
     public static class Time {
         public static float deltaTime => Engine.FrameTime * Engine.timeScale;
-        public static float time => (float)Engine.gameTime;
         public static float realtimeSinceStartup => (float)Engine.realtime;
-        public static int frameCount => Engine.frameCount;
         public static float timeScale { get => Engine.timeScale; set => Engine.timeScale = value; }
     }
 
-    public enum KeyCode { None, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow }
+    public enum KeyCode { None, Return, Escape, Space, RightArrow, LeftArrow }
 
     public static class Input {
         public static bool GetKey(KeyCode key) => Engine.keysNow.Contains(key);
@@ -110,11 +108,6 @@ namespace UnityEngine {
             Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value ?? "");
-
-        public static void DeleteAll() {
-            Values.Clear();
-            Save();
-        }
     }
 }
 

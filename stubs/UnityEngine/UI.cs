@@ -14,7 +14,6 @@ namespace UnityEngine.Events {
     public class UnityEvent : UnityEventBase {
         readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
         public void Invoke() {
             foreach (UnityAction call in listeners.ToList()) {
                 call();
@@ -25,7 +24,6 @@ namespace UnityEngine.Events {
     public class UnityEvent<T0> : UnityEventBase {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
         public void Invoke(T0 arg0) {
             foreach (UnityAction<T0> call in listeners.ToList()) {
                 call(arg0);
@@ -54,7 +52,6 @@ namespace UnityEngine.UI {
     public class Toggle : Behaviour {
         ToggleGroup toggleGroup;
         bool on;
-        public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
 
         public ToggleGroup group {
             get => toggleGroup;
@@ -78,7 +75,6 @@ namespace UnityEngine.UI {
                         other.isOn = false;
                     }
                 }
-                onValueChanged.Invoke(on);
             }
         }
     }
