@@ -23,17 +23,14 @@ public static class Scenes {
 
     // ------------------------------------------------------------------ helpers
 
-    static GameObject Make(string name, Transform parent = null, float x = 0, float y = 0, float z = 0) {
+    static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0) {
         var go = new GameObject(name);
         if (parent != null) {
-            go.transform.SetParent(parent, false);
+            go.transform.SetParent(parent.transform, false);
         }
         go.transform.localPosition = new Vector3(x, y, z);
         return go;
     }
-
-    static GameObject Make(string name, GameObject parent, float x = 0, float y = 0, float z = 0) =>
-        Make(name, parent.transform, x, y, z);
 
     static GameObject Inactive(GameObject go) {
         go.SetActive(false);
@@ -131,12 +128,12 @@ public static class Scenes {
         playerMovement.thisLeftSpawnVectors = new List<Vector3>();
         playerMovement.thisRightSpawnVectors = new List<Vector3>();
 
-        GameObject thrower = Inactive(Make("FruitThrower", (Transform)null, 0, 6));
+        GameObject thrower = Inactive(Make("FruitThrower", null, 0, 6));
         Box(thrower, 16, 1);
         Sound(thrower, 3f);
         thrower.AddComponent<IntroFruitSpawner>().myFruits = Fruits(prefabs, "IntroFruit", true);
 
-        GameObject gameName = Inactive(Make("GameName", (Transform)null, 0, 8, 3));
+        GameObject gameName = Inactive(Make("GameName", null, 0, 8, 3));
         GameObject message = Inactive(Make("Message", gameName));
         Label("MessageText", message);
         ButtonObject("Continue", message, "Continue");
@@ -170,7 +167,7 @@ public static class Scenes {
         Make("LanguageManager").AddComponent<LanguageManager>();
 
         GameObject prefabs = Inactive(Make("Prefabs"));
-        GameObject thrower = Make("FruitThrower", (Transform)null, 0, 6);
+        GameObject thrower = Make("FruitThrower", null, 0, 6);
         Box(thrower, 16, 1);
         thrower.AddComponent<IntroFruitSpawnerLanguage>().myFruits = Fruits(prefabs, "Fruit", true);
         GameObject killer = Make("FruitKiller", thrower, 0, -14);
@@ -191,7 +188,7 @@ public static class Scenes {
             cloud.AddComponent<CloudMovement>();
             clouds.Add(cloud);
         }
-        Make("MenuCloudThrower", (Transform)null, -12, 3).AddComponent<MenuCloudThrower>().thisClouds = clouds;
+        Make("MenuCloudThrower", null, -12, 3).AddComponent<MenuCloudThrower>().thisClouds = clouds;
 
         // Child 0 is the title; the buttons' names end in their menu index.
         GameObject menu = Make("MainMenuManager");
@@ -210,7 +207,7 @@ public static class Scenes {
     // who stands still catches what falls; the head is off to the side, behind the cart.
     static void Play() {
         GameObject prefabs = Inactive(Make("Prefabs"));
-        GameObject camera = Make("Main Camera", (Transform)null, 0, 0, -10);
+        GameObject camera = Make("Main Camera", null, 0, 0, -10);
         camera.AddComponent<Camera>();
         camera.AddComponent<AudioListener>();
 
@@ -224,7 +221,7 @@ public static class Scenes {
         astro.AddComponent<PlayAstroManager>();
 
         Background();
-        GameObject sea = Make("Sea", (Transform)null, 0, -4);
+        GameObject sea = Make("Sea", null, 0, -4);
         Make("Boat", sea, 0, 0.5f);
         Make("Waves1", sea, -6.2f);
         Make("Waves2", sea, 4.7f);
@@ -232,7 +229,7 @@ public static class Scenes {
 
         GameObject chof = Make("Chof", prefabs);
         chof.AddComponent<SpriteRenderer>();
-        GameObject floor = Make("Floor", (Transform)null, 0, -5.5f);
+        GameObject floor = Make("Floor", null, 0, -5.5f);
         Box(floor, 40, 1);
         Sound(floor, 0.3f);
         floor.AddComponent<PlayFloorKillFruits>().myFruitChof = chof;
@@ -250,7 +247,7 @@ public static class Scenes {
         GameObject dialog = Inactive(Make("ContinueDialog", levelManager, 0, 1));
         dialog.AddComponent<AudioSource>();
         Label("ContinueText", dialog);
-        Make("PLayerLocator", (Transform)null, 0, -3);
+        Make("PLayerLocator", null, 0, -3);
 
         PlayLevelManager manager = levelManager.AddComponent<PlayLevelManager>();
         manager.myPlayer = Player(prefabs, chof);

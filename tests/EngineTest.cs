@@ -24,13 +24,6 @@ public abstract class EngineTest : IDisposable {
         MainMenuManager.thisSelectedMenu = 9;
     }
 
-    protected static void Hold(KeyCode key, float seconds) {
-        Engine.KeysDown.Add(key);
-        Engine.Run(seconds);
-        Engine.KeysDown.Remove(key);
-        Engine.Step();
-    }
-
     public void Dispose() {
         string[] thrown = Engine.Exceptions.ToArray();
         Engine.Reset();

@@ -79,7 +79,7 @@ public class LooseBehaviourTests : EngineTest {
         Assert.True(players[0].GetChild(3).gameObject.activeSelf, "run pose shown while moving");
         Engine.KeysDown.Clear();
 
-        Hold(KeyCode.LeftArrow, 1f);
+        Program.Execute("hold LeftArrow 1", System.IO.TextWriter.Null);
         Assert.All(players, p => Assert.True(p.position.x < -2f, p.name + " moved left"));
         Assert.True(players[1].GetChild(0).gameObject.activeSelf, "standing pose shown once released");
     }
