@@ -82,8 +82,8 @@ public class CartIntroMovement : MonoBehaviour {
 
             // Start on left, run cart -> right first time
             case 0:
-                // 12 is checked before the 12.5 turn boundary. thisCartX was read before the
-                // switch, so the turn checks and the step below use this frame's starting x.
+                // 12 is checked before the 12.5 turn boundary. thisCartX is read again after the
+                // switch, so the turn checks and the step below start from a jump's spawn point.
                 if (thisCartX > 12f)
                 {
                     // Dont need to turn cart left to right, will do at the end of the opposite run
@@ -118,6 +118,8 @@ public class CartIntroMovement : MonoBehaviour {
                 break;
 
         } // Switch Ends
+
+        thisCartX = thisTransform.position.x;
 
             // Turn the cart at the screen boundary
             if (thisCartX > 12.5f)

@@ -62,12 +62,13 @@ public class IntroFruitSpawner : MonoBehaviour
 
 	void Update ()
 	{
-        // This check stays true on later frames, so the event fires again on every following
-        // frame.
+        // The check would stay true on later frames, so the spawner switches itself off once the
+        // event is raised.
         if ( myFruitCount > myFruitMax )
         {
             StopCoroutine(myFruitCoroutine);
             OnAllFruitsDown();
+            enabled = false;
         }
 	}
 

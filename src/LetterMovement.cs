@@ -73,8 +73,7 @@ public class LetterMovement : MonoBehaviour
                 if (x > 12f)
                 {
                     // The jump to the right-side point happens at x>12, before the reverse at
-                    // 12.5; the spawn point has to sit inside ±12.5 or the letter keeps going the
-                    // same way.
+                    // 12.5; the letter turns once past 12.5, at once from a spawn point beyond it.
                     ChangeMyLocation(thisRightSpawnVectors[1], myScaleSmall);
 
                     _myStartYlevel = myTransform.position.y;
@@ -106,6 +105,8 @@ public class LetterMovement : MonoBehaviour
                 break;
         }
 
+        // A jump above moved the letter, so the turn and the step start from where it landed.
+        x = myTransform.position.x;
 
         if (x > 12.5f)
         {

@@ -111,6 +111,8 @@ public class PlayerIntroMovement : MonoBehaviour
                 break;
         }
 
+        theX = thisTransform.position.x;  //A jump above moved the cart, so turn and move from where it landed.
+
         // The turn border at 12.5 lies beyond the jump border at 12, so a jump fires before the
         // heading flips whenever a round is pending.
         if (theX > 12.5f)  //Making kind of invisible borders to change heading.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -7,11 +8,28 @@ public class IntroAndLanguageTests : GameTest {
 
     [Fact]
     public void IntroWaitsForItsContinueTextThenSpaceOrContinueOpensTheChooser() {
+        int rainsEnded = 0;
+        IntroFruitSpawner.AllFruitsDown countRainEnd = () => rainsEnded++;
+        IntroFruitSpawner.onAllFruitsDown += countRainEnd;
         StartGame();
-        Do("wait 5", "press Space", "wait 1");
+
+        // Each runner's first jump takes it to the right spawn point at x 12.3, then one step on.
+        var firstJumpX = new Dictionary<string, float>();
+        for (int frame = 0; frame < 60 * 10; frame++) {
+            Engine.Step();
+            foreach (GameObject runner in Engine.Objects.Where(go => go.transform.parent?.name == "root" && go.transform.localScale.x < 1)) {
+                firstJumpX.TryAdd(runner.name, runner.transform.position.x);
+            }
+        }
+        Assert.Equal(new[] { "Cart", "IntroPlayer", "LetterEfe", "LetterEre" }, firstJumpX.Keys.OrderBy(n => n));
+        Assert.All(firstJumpX.Values, x => Assert.InRange(x, 12.35f, 12.5f));
+
+        Do("press Space", "wait 1");
         Assert.Equal("SCN0-Intro", Scene);
 
         Do("wait 40");
+        IntroFruitSpawner.onAllFruitsDown -= countRainEnd;
+        Assert.Equal(1, rainsEnded);
         Assert.Equal("press SPACE or click Continue - 按空格键", TextOf("MessageText"));
         Do("press Space");
         Assert.Equal("SCN1-LanguageChooser", Scene);
