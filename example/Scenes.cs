@@ -245,7 +245,7 @@ public static class Scenes {
         Make("LevelInfoHolder", levelManager);
         Make("FruitThrowerLocator", levelManager, 0, 5);
         GameObject dialog = Inactive(Make("ContinueDialog", levelManager, 0, 1));
-        dialog.AddComponent<AudioSource>();
+        Sound(dialog, 1f);
         Label("ContinueText", dialog);
         Make("PLayerLocator", null, 0, -3);
 

@@ -80,7 +80,7 @@ public class PlayFruitSpawner : MonoBehaviour
         // effect.
         myFruitCoroutine = LoopDropFruits(myFruitInterval);  //Using an IEnumerator to drop fruits until we find a good one.
         myWaitCoroutine = WaitForMe(7.0f);  //Am I mad or what?
-        // Drops start only after a 7 second real-time delay.
+        // Drops start only after a 7 second delay in game time, which a pause holds.
         StartCoroutine(myWaitCoroutine);
 
     }
@@ -119,8 +119,8 @@ public class PlayFruitSpawner : MonoBehaviour
         while (true)
         {
             DropFruits();
-            // Realtime wait ignores Time.timeScale, so pausing by scale does not pause drops.
-            yield return new WaitForSecondsRealtime(timeInterval);
+            // A scaled wait stands still while the pause sets Time.timeScale to 0.
+            yield return new WaitForSeconds(timeInterval);
         }
 
     }
@@ -129,7 +129,7 @@ public class PlayFruitSpawner : MonoBehaviour
     {
         while (true)
         {
-            yield return new WaitForSecondsRealtime(timeInterval); //return after the interval, and walk on
+            yield return new WaitForSeconds(timeInterval); //return after the interval, and walk on
             // LoopDropFruits never ends, so this outer loop never gets past its first pass.
             yield return StartCoroutine(myFruitCoroutine);
         }

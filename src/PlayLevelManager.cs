@@ -375,7 +375,7 @@ public class PlayLevelManager : MonoBehaviour
 
     void SetContinueDialog()  //Fill in text for continue dialog and start a random receipt when a level is completed.
     {
-        AudioClip myLevelCompleteClip = this.transform.GetChild(3).GetComponent<AudioClip>();
+        AudioClip myLevelCompleteClip = this.transform.GetChild(3).GetComponent<AudioSource>().clip;
         AudioSource myLevelCompleteAudio;
         myLevelCompleteAudio = this.transform.GetChild(3).GetComponent<AudioSource>();
         if (!myLevelCompleteAudio.isPlaying)

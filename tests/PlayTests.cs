@@ -32,6 +32,7 @@ public class PlayTests : GameTest {
         Assert.True(WaitUntil(() => FallingFruits.Any(), 1f), "fruit drops after the thrower's wait");
 
         Assert.True(WaitUntil(() => Active("ContinueDialog"), 120f), "nine good fruits caught");
+        Assert.True(GameObject.Find("ContinueDialog").GetComponent<AudioSource>().isPlaying, "level-complete sound");
         Assert.Equal("Level complete!\\n\\rPress SPACE for the next level", TextOf("ContinueText").Replace("\n", "\\n").Replace("\r", "\\r"));
         Assert.Equal(0, GameData.goodFruitsFallen);
         Assert.True(GameData.wrongFruitsGrabbed > 0, "a wrong fruit caught counts");
@@ -95,12 +96,21 @@ public class PlayTests : GameTest {
     [Fact]
     public void EscapePausesContinueResumesAndQuitEndsTheGame() {
         StartPlay();
-        Do("wait 2", "press Escape");
+        Do("wait 2", "press Escape", "wait 8");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(Active("PausePanel"));
+        Assert.Empty(FallingFruits);
         Do("click PauseContinue");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Active("PausePanel"));
+        Assert.True(WaitUntil(() => FallingFruits.Any(), 6f), "drops start after the rest of the wait");
+
+        Do("press Escape", "wait 0.1");
+        var dropped = new HashSet<GameObject>(FallingFruits);
+        Do("wait 5");
+        Assert.Equal(dropped, FallingFruits.ToHashSet());
+        Do("click PauseContinue");
+        Assert.True(WaitUntil(() => FallingFruits.Any(fruit => !dropped.Contains(fruit)), 3f), "drops go on after the pause");
 
         Do("press Escape", "click PauseQuit", "wait 0.1");
         Assert.Equal("SCN8-Quit", Scene);

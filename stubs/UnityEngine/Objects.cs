@@ -270,6 +270,12 @@ namespace UnityEngine {
         }
     }
 
+    /// <summary>Waits in game time, which stands still while timeScale is 0.</summary>
+    public class WaitForSeconds : YieldInstruction {
+        public float waitTime;
+        public WaitForSeconds(float seconds) { waitTime = seconds; }
+    }
+
     public class WaitForSecondsRealtime : YieldInstruction {
         public float waitTime;
         public WaitForSecondsRealtime(float time) { waitTime = time; }
