@@ -74,15 +74,14 @@ public class PlayLevelPanel : MonoBehaviour
     {
         myAudioSource.clip = mySoundIn;
         var myClipLength = myAudioSource.clip.length;
-        // A fresh waiter is built every frame, so StopCoroutine below targets this new instance,
-        // not the one that was started earlier.
-        clipWait = AudioClipWait(myClipLength, 0);
 
         // Plays the clip once: after the first run finishedSoundIn stays true, so later frames
-        // never restart it.
+        // never restart it. The waiter is built only when started, so StopCoroutine below stops
+        // the one that runs.
         if (myAudioSource.isPlaying == false && finishedSoundIn == false)
         {
             myAudioSource.Play();
+            clipWait = AudioClipWait(myClipLength, 0);
             StartCoroutine(clipWait);
         }
 
@@ -100,11 +99,11 @@ public class PlayLevelPanel : MonoBehaviour
     {
         myAudioSource.clip = mySoundOut;
         var myClipLength = myAudioSource.clip.length;
-        clipWait = AudioClipWait(myClipLength, 1);
 
         if (myAudioSource.isPlaying == false && finishedSoundOut == false)
         {
             myAudioSource.Play();
+            clipWait = AudioClipWait(myClipLength, 1);
             StartCoroutine(clipWait);
         }
 

@@ -82,8 +82,8 @@ public class PlayerInGame : MonoBehaviour
 
     void FlipSmokes()
     {
-        // Smoke scale is set on its own with size 0.6. This keeps it independent of the player's
-        // flip.
+        // Smoke scale is set on its own with size 0.6; the smoke mirrors with the player's flip, so
+        // its own x stays positive.
         Transform smokeOne = mySmokes.transform.GetChild(1).transform;
         Transform smokeTwo = mySmokes.transform.GetChild(0).transform;
 
@@ -94,8 +94,8 @@ public class PlayerInGame : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.LeftArrow))
         {
-            smokeOne.localScale = new Vector3(-0.6f, 0.6f, 1);
-            smokeTwo.localScale = new Vector3(-0.6f, 0.6f, 1);
+            smokeOne.localScale = new Vector3(0.6f, 0.6f, 1);
+            smokeTwo.localScale = new Vector3(0.6f, 0.6f, 1);
         }
     }
 
