@@ -148,9 +148,8 @@ public class HowToPlayManager : MonoBehaviour {
         string text;
         text = tAsset.text;
 
-        // The split pattern is "\n" or "\r\r\n"; a lone "\r" before "\n" in a CRLF file stays at
-        // the end of the line.
-        myMenuTexts = Regex.Split(text, "\n|\r\\r\n");  
+        // The split pattern is "\n" or "\r\n", so a CRLF file gives the same lines as an LF one.
+        myMenuTexts = Regex.Split(text, "\n|\r\n");  
 
     }
 

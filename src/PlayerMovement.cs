@@ -32,14 +32,14 @@ public class PlayerMovement : MonoBehaviour
             {
                 myAnimator.SetBool("noKeyPressed", true);
                 myTransform.position += new Vector3(playerSpeed * Time.deltaTime, 0.0f, 0.0f);
+                myTransform.rotation = Quaternion.AngleAxis(0, Vector3.up);
             }
             else if (Input.GetKey(KeyCode.LeftArrow))  //Left key, set walk animation and turn backwards, then walk left.
             {
                 myAnimator.SetBool("noKeyPressed", true);
                 myTransform.position -= new Vector3(playerSpeed * Time.deltaTime, 0.0f, 0.0f);
-                // Rotating 180 every frame while Left is held makes the player flip back and forth
-                // each frame.
-                myTransform.Rotate(0.0f, 180.0f, 0.0f);
+                // Set, not added, so the player keeps facing left while Left is held.
+                myTransform.rotation = Quaternion.AngleAxis(180, Vector3.up);
             }
             else
             {

@@ -139,7 +139,7 @@ public class SettingsManager : MonoBehaviour {
         string text = tAsset.text;
         // Every matched separator splits, so blank entries can appear and shift the indexes if the
         // file layout changes.
-        myMenuTexts = Regex.Split(text, "\n|\r\\r\n");
+        myMenuTexts = Regex.Split(text, "\n|\r\n");
     }
 
     private void SetLanguage() {

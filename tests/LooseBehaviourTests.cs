@@ -82,5 +82,12 @@ public class LooseBehaviourTests : EngineTest {
         Program.Execute("hold LeftArrow 1", System.IO.TextWriter.Null);
         Assert.All(players, p => Assert.True(p.position.x < -2f, p.name + " moved left"));
         Assert.True(players[1].GetChild(0).gameObject.activeSelf, "standing pose shown once released");
+
+        float Facing() => (players[2].rotation * new Vector3(1, 0, 0)).x;
+        Assert.Equal(-1f, Facing(), 3);
+        Program.Execute("press RightArrow", System.IO.TextWriter.Null);
+        Assert.Equal(1f, Facing(), 3);
+        Program.Execute("hold LeftArrow 0.25", System.IO.TextWriter.Null);
+        Assert.Equal(-1f, Facing(), 3);
     }
 }
