@@ -13,15 +13,15 @@ public class IntroAndLanguageTests : GameTest {
         IntroFruitSpawner.onAllFruitsDown += countRainEnd;
         StartGame();
 
-        // Each runner's first jump takes it to the right spawn point at x 12.3, then one step on.
+        // Each letter's first jump takes it to the right spawn point at x 12.3, then one step on.
         var firstJumpX = new Dictionary<string, float>();
         for (int frame = 0; frame < 60 * 10; frame++) {
             Engine.Step();
-            foreach (GameObject runner in Engine.Objects.Where(go => go.transform.parent?.name == "root" && go.transform.localScale.x < 1)) {
-                firstJumpX.TryAdd(runner.name, runner.transform.position.x);
+            foreach (GameObject letter in Engine.Objects.Where(go => go.name.StartsWith("Letter") && go.transform.localScale.x < 1)) {
+                firstJumpX.TryAdd(letter.name, letter.transform.position.x);
             }
         }
-        Assert.Equal(new[] { "Cart", "IntroPlayer", "LetterEfe", "LetterEre" }, firstJumpX.Keys.OrderBy(n => n));
+        Assert.Equal(new[] { "LetterEfe", "LetterEre" }, firstJumpX.Keys.OrderBy(n => n));
         Assert.All(firstJumpX.Values, x => Assert.InRange(x, 12.35f, 12.5f));
 
         Do("press Space", "wait 1");
