@@ -38,7 +38,7 @@ public class IntroFruitSpawner : MonoBehaviour
         introPlayer = GameObject.FindGameObjectWithTag("IntroPlayer").transform;
         introPlayerSound = introPlayer.GetComponent<AudioSource>();
 
-		myCollider = thisTransform.GetComponent<Collider2D> () as Collider2D;
+		myCollider = thisTransform.GetComponent<Collider2D> ();
 		myColliderSize = myCollider.bounds.size;
 
 		mySizeX = myColliderSize.x / 2;

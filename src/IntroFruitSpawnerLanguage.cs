@@ -27,7 +27,7 @@ public class IntroFruitSpawnerLanguage : MonoBehaviour
 	{
 		thisTransform = transform;
 
-		myCollider = thisTransform.GetComponent<Collider2D> () as Collider2D;
+		myCollider = thisTransform.GetComponent<Collider2D> ();
 		myColliderSize = myCollider.bounds.size;
 
 		mySizeX = myColliderSize.x / 2;

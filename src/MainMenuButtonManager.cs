@@ -17,7 +17,7 @@ public class MainMenuButtonManager : MonoBehaviour
         thisGameObject = this.gameObject;
         thisTransform = this.transform;
 
-        thisButton = thisTransform.GetComponent<Button>() as Button;
+        thisButton = thisTransform.GetComponent<Button>();
         thisGoName = thisTransform.name;
 
         thisButton.onClick.AddListener(SetNumberOnClick);

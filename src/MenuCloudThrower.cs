@@ -39,7 +39,7 @@ public class MenuCloudThrower : MonoBehaviour
         // Picks index 0 to 8, so thisClouds must hold at least nine prefabs.
         int rdValue = Random.Range(0, 9);
 
-        GameObject newCloud = Instantiate(thisClouds[rdValue], new Vector3(myTransform.position.x, myTransform.position.y + yOffSet, myTransform.position.z), Quaternion.identity) as GameObject; //instantiate cube and rotation
+        GameObject newCloud = Instantiate(thisClouds[rdValue], new Vector3(myTransform.position.x, myTransform.position.y + yOffSet, myTransform.position.z), Quaternion.identity); //instantiate cube and rotation
         newCloud.transform.SetParent(myTransform);
     }
 

@@ -23,7 +23,7 @@ public class PlayLGamePanel : MonoBehaviour
     void Start()
     {
         myTransform = transform;
-        myLevelManager = GameObject.Find("LevelManager").gameObject;
+        myLevelManager = GameObject.Find("LevelManager");
         playLevelManager = myLevelManager.GetComponent<PlayLevelManager>();
         
         myHidingPosition = new Vector3(-11.0f, 0, 0);
@@ -80,7 +80,7 @@ public class PlayLGamePanel : MonoBehaviour
         // Fires every frame the panel sits in place, so startThrowingFruits is set repeatedly.
         if (myTransform.position == myShowingPosition)
         {
-            GameObject myLevelManager = GameObject.Find("LevelManager").gameObject;
+            GameObject myLevelManager = GameObject.Find("LevelManager");
             PlayLevelManager playLevelManager = myLevelManager.GetComponent<PlayLevelManager>();
             playLevelManager.startThrowingFruits = true;
         }

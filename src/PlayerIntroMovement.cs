@@ -233,7 +233,7 @@ public class PlayerIntroMovement : MonoBehaviour
     {
 
         // These child indexes follow the prefab hierarchy; reordering children breaks this method.
-        GameObject plusOne = thisTransform.GetChild(0).gameObject.transform.GetChild(2).gameObject;
+        GameObject plusOne = thisTransform.GetChild(0).GetChild(2).gameObject;
         GameObject myCardboardFront = thisTransform.GetChild(5).gameObject;
         thisTransform.rotation = Quaternion.AngleAxis(0, Vector3.up);
         GameObject myprpBodyCheap = thisTransform.GetChild(1).gameObject;
