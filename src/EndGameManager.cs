@@ -94,8 +94,7 @@ public class EndGameManager : MonoBehaviour {
 
 
     int GetLowestScore() {
-        int retValue = GameData.minScore;
-        return retValue;
+        return GameData.minScore;
     }
 
 

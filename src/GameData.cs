@@ -119,8 +119,7 @@ public class GameData : MonoBehaviour {
 
         // With no saved key, language 0 is used and difficulty 0 is used.
         if (PlayerPrefs.HasKey("Language")) {
-            int lanSet = PlayerPrefs.GetInt("Language");
-            return lanSet;
+            return PlayerPrefs.GetInt("Language");
         }
         else {
             return 0;
@@ -130,8 +129,7 @@ public class GameData : MonoBehaviour {
     int CheckDifficulty() {
 
         if (PlayerPrefs.HasKey("Difficulty")) {
-            int difSet = PlayerPrefs.GetInt("Difficulty");
-            return difSet;
+            return PlayerPrefs.GetInt("Difficulty");
         }
         else {
             return 0;
@@ -155,9 +153,8 @@ public class GameData : MonoBehaviour {
 
     int GetMinScore() {
 
-        string HSN = ("HSN");
-        string HSS = ("HSS");
-        int minScore;
+        string HSN = "HSN";
+        string HSS = "HSS";
 
         int[] myScore = new int[5];
         string StartPosition = HSN + "0";
@@ -176,8 +173,7 @@ public class GameData : MonoBehaviour {
             }
 
             // Returns the largest of HSS0 to HSS4, e.g. 40, 90, 10, 60 and 20 give 90.
-            minScore = Mathf.Max(myScore[0], Mathf.Max(myScore[1], Mathf.Max(myScore[2], Mathf.Max(myScore[3], myScore[4]))));
-            return minScore;
+            return Mathf.Max(myScore[0], Mathf.Max(myScore[1], Mathf.Max(myScore[2], Mathf.Max(myScore[3], myScore[4]))));
 
         }
 

@@ -76,7 +76,7 @@ public class HighScoresList : MonoBehaviour {
 
         for(keyIndex = 0; keyIndex <= keyIndexMax; keyIndex++) {
 
-            string tHS_NAME_KEY = HS_NAME_KEY + (keyIndex).ToString();
+            string tHS_NAME_KEY = HS_NAME_KEY + keyIndex.ToString();
 
             if ( !PlayerPrefs.HasKey ( tHS_NAME_KEY ) )
             {
@@ -188,12 +188,8 @@ public class HighScoresList : MonoBehaviour {
 
 
     int GetMinScore ( int[] scores ) {
-        int minScore;
-
         // Nested Mathf.Max over all five entries; with the defaults 5..25 this yields 25.
-        minScore = Mathf.Max( scores[0], Mathf.Max(scores[1], Mathf.Max(scores[2], Mathf.Max(scores[3], scores[4]) ) ) );
-
-        return minScore;
+        return Mathf.Max( scores[0], Mathf.Max(scores[1], Mathf.Max(scores[2], Mathf.Max(scores[3], scores[4]) ) ) );
     }
 
 
@@ -261,7 +257,6 @@ public class HighScoresList : MonoBehaviour {
 
         }
 
-        highScores = new List<HighScore>();
         highScores = tempHighScores;
 
     }
@@ -274,8 +269,8 @@ public class HighScoresList : MonoBehaviour {
             string tHS_NAME_KEY, tHS_SCORE_KEY;
             HighScore tempHighScore;
 
-            tHS_NAME_KEY = HS_NAME_KEY + (keyIndex).ToString();
-            tHS_SCORE_KEY = HS_SCORE_KEY + (keyIndex).ToString();
+            tHS_NAME_KEY = HS_NAME_KEY + keyIndex.ToString();
+            tHS_SCORE_KEY = HS_SCORE_KEY + keyIndex.ToString();
 
             tempHighScore.hsName = PlayerPrefs.GetString(tHS_NAME_KEY);
             tempHighScore.hsScore = PlayerPrefs.GetInt(tHS_SCORE_KEY);
@@ -294,8 +289,8 @@ public class HighScoresList : MonoBehaviour {
 
             HighScore tHighScore = highs[keyIndex];
 
-            tHS_NAME_KEY = HS_NAME_KEY + (keyIndex).ToString();
-            tHS_SCORE_KEY = HS_SCORE_KEY + (keyIndex).ToString();
+            tHS_NAME_KEY = HS_NAME_KEY + keyIndex.ToString();
+            tHS_SCORE_KEY = HS_SCORE_KEY + keyIndex.ToString();
 
 
             PlayerPrefs.SetString( tHS_NAME_KEY, tHighScore.hsName );

@@ -66,8 +66,6 @@ public class HowToPlayManager : MonoBehaviour {
 
             LoadTextLines(thisTextAsset);
 
-            int lines = myMenuTexts.Length;
-
         }
     }
 

@@ -53,7 +53,6 @@ public class MainMenuManager : MonoBehaviour
                 break;
         }
         LoadTextLines(thisTextAsset);
-        int iWhyLength = myMenuTexts.Length;
     }
 
     /// <summary>

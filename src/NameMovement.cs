@@ -67,7 +67,7 @@ public class NameMovement : MonoBehaviour
             
             // The drop is |sin(z)/z|. For example, at z 2 this gives about 0.45 per frame, and it
             // grows toward 1 as z nears 0.
-            float yValue = Mathf.Abs((1 / (nameLocation.z)) * (Mathf.Sin((nameLocation.z))));
+            float yValue = Mathf.Abs((1 / nameLocation.z) * Mathf.Sin(nameLocation.z));
             Vector3 beingMoved = new Vector3(0, yValue, 0);
             thisTransform.position = thisTransform.position - thisTransform.forward * Time.deltaTime - beingMoved;
         }

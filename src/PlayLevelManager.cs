@@ -244,9 +244,7 @@ public class PlayLevelManager : MonoBehaviour
         {
             GameObject myLevelNumberPanel = myLevelTransform.GetChild(0).gameObject;
             PlayLevelPanel myLevelDestroy = myLevelNumberPanel.GetComponent<PlayLevelPanel>();
-            bool doDestroy;
-            doDestroy = myLevelDestroy.doDestroyMe;
-            if (doDestroy)
+            if (myLevelDestroy.doDestroyMe)
             {
                 Destroy(myLevelNumberPanel);
                 showPlayPanel = true;
@@ -261,9 +259,7 @@ public class PlayLevelManager : MonoBehaviour
         {
             GameObject myLevelInfo = myLevelInfoTransform.GetChild(0).gameObject;
             PlayLGamePanel myLevelInfoDestroy = myLevelInfo.GetComponent<PlayLGamePanel>();
-            bool doDestroy;
-            doDestroy = myLevelInfoDestroy.doDestroyMe;
-            if (doDestroy)
+            if (myLevelInfoDestroy.doDestroyMe)
             {
                 Destroy(myLevelInfo);
                 showLevelPanel = true;
@@ -349,7 +345,6 @@ public class PlayLevelManager : MonoBehaviour
         }
 
         LoadTextLines(thisTextAsset);
-        int myLines = myMenuTexts.Length;
 
     }
 

@@ -176,7 +176,7 @@ public class PlayLevelPanel : MonoBehaviour
         myFruitG.transform.localScale += new Vector3(0.15f, 0.15f, 0);
         myFruitG.transform.SetParent(myFruitPosHolder);
 
-        return (myGoodFruitType);
+        return myGoodFruitType;
     }
 
     void SetLevelInPanel()

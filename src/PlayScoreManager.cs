@@ -113,7 +113,7 @@ public class PlayScoreManager : MonoBehaviour
         // Index must be within panelFruits; it is the same index used for the thrown fruit list.
         GameObject myFruitF = panelFruits[myFruitsGood];
         
-        return (myFruitF);
+        return myFruitF;
     }
 
     /// <summary>

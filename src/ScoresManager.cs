@@ -71,8 +71,6 @@ public class ScoresManager : MonoBehaviour
         
 
         LoadTextLines(thisTextAsset);
-
-        var myceva = myMenuTexts.Length;
     }
     
     void LoadTextLines(TextAsset tAsset)

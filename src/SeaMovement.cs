@@ -47,7 +47,6 @@ public class SeaMovement : MonoBehaviour
     void MoveSea()
     {
         var myPos = thisTransform.position.x;
-        var myTransform = thisTransform;
 
         if (mySeaGoesLeft == false)
         {
@@ -55,7 +54,7 @@ public class SeaMovement : MonoBehaviour
             // good.
             if (myPos > -1.0f && myPos < 1.0f)
             {
-                myTransform.position += new Vector3(0.1f * Time.deltaTime, 0, 0);
+                thisTransform.position += new Vector3(0.1f * Time.deltaTime, 0, 0);
             }
 
             // Turns at 0.9, before the 1.0 edge, so the 0.1 units/sec drift stays inside the
@@ -70,7 +69,7 @@ public class SeaMovement : MonoBehaviour
         {
             if (myPos > -1.0f && myPos < 1.0f)
             {
-                myTransform.position += new Vector3(-0.1f * Time.deltaTime, 0, 0);
+                thisTransform.position += new Vector3(-0.1f * Time.deltaTime, 0, 0);
             }
 
             if (myPos < -0.9f)
