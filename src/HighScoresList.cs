@@ -158,7 +158,7 @@ public class HighScoresList : MonoBehaviour {
 
         nameList = GameObject.Find("NameList").transform;
 
-        for( keyIndex = 0; keyIndex <= 4; keyIndex++ )
+        for( keyIndex = 0; keyIndex <= keyIndexMax; keyIndex++ )
         {
             // Depends on the fixed hierarchy NameList/row/child0/child0/child0 holding the Text;
             // reordering children breaks it.
