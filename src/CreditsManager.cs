@@ -52,16 +52,16 @@ public class CreditsManager : MonoBehaviour {
         Text gameTitleText = gameTitle.GetComponent<Text>();
 
         // Button Text Go Back
-        Transform gameStart = thisTransform.GetChild(1).transform;
-        Text gameStartText = gameStart.GetComponentInChildren<Text>();
+        Transform goBack = thisTransform.GetChild(1).transform;
+        Text goBackText = goBack.GetComponentInChildren<Text>();
 
         // Title
         gameTitleText.text = myMenuTexts[0];
 
         // Go Back
-        gameStartText.text = myMenuTexts[2];
+        goBackText.text = myMenuTexts[2];
 
-        DisplayHowTo();
+        DisplayCredits();
     }
 
     void LoadLanguageFile() {
@@ -94,20 +94,20 @@ public class CreditsManager : MonoBehaviour {
 
     }
 
-    void DisplayHowTo() {
+    void DisplayCredits() {
         // child 3 
         Transform myTheText = thisTransform.GetChild(2);
         Text myTextComponent = myTheText.GetComponentInChildren<Text>();
         int arrayLength = myMenuTexts.Length;
-        string theInstructions = System.Environment.NewLine;
+        string theCredits = System.Environment.NewLine;
 
         // Starts with a newline and adds one after each line, e.g. six lines give a body of lines
         // 3 to 5.
         for (int i = 3; i < arrayLength; i++) {
-            theInstructions = theInstructions + myMenuTexts[i] + System.Environment.NewLine;
+            theCredits = theCredits + myMenuTexts[i] + System.Environment.NewLine;
         }
 
-        myTextComponent.text = theInstructions;
+        myTextComponent.text = theCredits;
     }
 
     // Called from the go back button's onClick listener, added in Start

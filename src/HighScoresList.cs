@@ -173,15 +173,15 @@ public class HighScoresList : MonoBehaviour {
         }
     }
 
-	void SetUpGlass ( Transform trans, int number, int scoreValue ) {
+	void SetUpGlass ( Transform trans, int number, int glassIndex ) {
 
         Transform specificGlass;
         GameObject go;
 
         specificGlass = trans.GetChild(number).transform.GetChild(0).transform.GetChild(1).transform;
-        // scoreValue is a child index from AssignFruitGlass, so each glass holder needs at least
+        // glassIndex is a child index from AssignFruitGlass, so each glass holder needs at least
         // six children.
-        go = specificGlass.GetChild(scoreValue).gameObject;
+        go = specificGlass.GetChild(glassIndex).gameObject;
         go.SetActive(true);
 
     }

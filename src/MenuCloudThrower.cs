@@ -33,8 +33,8 @@ public class MenuCloudThrower : MonoBehaviour
     {
         // The upper bound is exclusive, so this gives -5 to 5, which is a vertical offset of -0.5
         // to +0.5.
-        int rdValueX = Random.Range(-5, 6);
-        float yOffSet = rdValueX * 0.1f;
+        int rdValueY = Random.Range(-5, 6);
+        float yOffSet = rdValueY * 0.1f;
 
         // Picks index 0 to 8, so thisClouds must hold at least nine prefabs.
         int rdValue = Random.Range(0, 9);

@@ -15,7 +15,7 @@ public class NPCCrabMovement : MonoBehaviour
     float myNextRotationTime;
 
     float myXDisplacementWide;
-    float myXDisplacementShort;
+    float myYDisplacementShort;
 
     float mySpeed;
     float mySpeedY;
@@ -29,7 +29,7 @@ public class NPCCrabMovement : MonoBehaviour
     {
         myTransform = this.transform;
 
-        myXDisplacementShort = 0.2f;
+        myYDisplacementShort = 0.2f;
         myXDisplacementWide = 9;
         myYBasePosition = myTransform.position.y;
 
@@ -115,11 +115,11 @@ void MyMoving()
 
         // The flag flips only once the crab has moved past the band, so it overshoots by up to one
         // frame's step. It moves at 0.5 units per second.
-        if (yPos < myYBasePosition - myXDisplacementShort)
+        if (yPos < myYBasePosition - myYDisplacementShort)
         {
             _upToDown = false;
         }
-        if (yPos > myYBasePosition + myXDisplacementShort)
+        if (yPos > myYBasePosition + myYDisplacementShort)
         {
             _upToDown = true;
         }

@@ -286,12 +286,12 @@ public class PlayLevelManager : MonoBehaviour
     void GameOver()  //Not so useful function, should be far more advanced. Deactivates game objects and enable GameOver panel.
     {
         Cursor.visible = true;
-        GameObject LevelCompleted = myTransform.GetChild(0).gameObject;
-        GameObject LevelNumber = myTransform.GetChild(1).gameObject;
+        GameObject levelNumberHolder = myTransform.GetChild(0).gameObject;
+        GameObject levelInfoHolder = myTransform.GetChild(1).gameObject;
 
         DeactivateObjects();
-        LevelCompleted.SetActive(false);
-        LevelNumber.SetActive(false);
+        levelNumberHolder.SetActive(false);
+        levelInfoHolder.SetActive(false);
         endGame.SetActive(true);
     }
 
@@ -299,8 +299,8 @@ public class PlayLevelManager : MonoBehaviour
     {
         //So awkward, but very early prototype.
 
-        GameObject Laser = myTransform.GetChild(2).transform.GetChild(0).gameObject;  //Kill team laser.
-        Laser.SetActive(false);
+        GameObject fruitThrower = myTransform.GetChild(2).transform.GetChild(0).gameObject;  //Stop the fruit thrower.
+        fruitThrower.SetActive(false);
 
         SetContinueDialog();  //Translate, if language is altered at this stage.
 

@@ -75,9 +75,9 @@ public class ScoresManager : MonoBehaviour
     
     void LoadTextLines(TextAsset tAsset)
     {
-        string myMenutAsset = tAsset.text;
+        string textFromAsset = tAsset.text;
         // "\r" matches before "\r\n", so CRLF files split into an extra empty line between each,
         // which is why every other index is used.
-        myMenuTexts = Regex.Split(myMenutAsset, "\n|\r|\r\n");
+        myMenuTexts = Regex.Split(textFromAsset, "\n|\r|\r\n");
     }
 }
