@@ -370,9 +370,9 @@ public class PlayLevelManager : MonoBehaviour
 
     void SetContinueDialog()  //Fill in text for continue dialog and start a random receipt when a level is completed.
     {
-        AudioClip myLevelCompleteClip = this.transform.GetChild(3).GetComponent<AudioSource>().clip;
         AudioSource myLevelCompleteAudio;
         myLevelCompleteAudio = this.transform.GetChild(3).GetComponent<AudioSource>();
+        AudioClip myLevelCompleteClip = myLevelCompleteAudio.clip;
         if (!myLevelCompleteAudio.isPlaying)
         {
             myLevelCompleteAudio.PlayOneShot(myLevelCompleteClip, 1.0f);
